@@ -9,11 +9,9 @@ public class MenuTests
 	{
 		Play.Level(0);
 		Play.Click("Play");
-		Play.Frames(1);
 		Assert.True(Play.Shows("Choose a Game"));
 		Assert.False(Play.Shows("Main Menu"));
 		Play.Click("Back");
-		Play.Frames(1);
 		Assert.True(Play.Shows("Main Menu"));
 		Play.Click("Play");
 		Play.Click("Simple");
@@ -40,7 +38,6 @@ public class MenuTests
 		Assert.Equal(0.25f, PMB.PMBSlider, 2);
 		Assert.Equal(0.25f, MasterPMB.PMBSlider, 2);
 		Play.Click("Back");
-		Play.Frames(1);
 		Assert.True(Play.Shows("Main Menu"));
 		Assert.Contains("sound clickaudio at volume 0.25", Play.output.ToString());
 	}

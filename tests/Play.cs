@@ -11,6 +11,7 @@ using Xunit;
 static class Play
 {
 	public static StringWriter output;
+	public static readonly string folder = Directory.CreateTempSubdirectory().FullName;
 
 	public static void Level(int level)
 	{
@@ -19,6 +20,7 @@ static class Play
 		Buttons.slider = PMB.PMBSlider = MasterPMB.PMBSlider = 1;
 		MasterBall.@record = 0;
 		Input.held.Clear();
+		Application.persistentDataPath = folder;
 		output = new StringWriter();
 		Console.SetOut(output);
 		Engine.builder = Levels.Build;
@@ -34,14 +36,32 @@ static class Play
 		}
 	}
 
-	// Clicks the last drawn control with that text or kind, at that fraction of its width.
+	// Clicks the last drawn control with that text or kind, at that fraction of its width, then
+	// runs the frame that draws what the click did.
 	public static void Click(string text, float across = 0)
 	{
 		Drawn drawn = GUI.drawn.Last(d => d.text == text || d.kind == text);
 		Engine.Click(drawn.rect.x + 1 + across * (drawn.rect.width - 2), drawn.rect.y + 1);
+		Frames(1);
+	}
+
+	// Starts the level and taps to begin.
+	public static void Begin(int level)
+	{
+		Level(level);
+		Click("Tap to play");
 	}
 
 	public static bool Shows(string text) => GUI.drawn.Any(d => d.text == text);
 
 	public static GameObject Find(string name) => GameObject.Find(name);
+
+	public static T Get<T>(string name) where T : Component => (T)Find(name).GetComponent(typeof(T));
+
+	// Puts the ball at x, y and runs a frame.
+	public static void Ball(float x, float y)
+	{
+		Find("Ball").transform.position = new Vector3(x, y, 0);
+		Frames(1);
+	}
 }
