@@ -54,14 +54,12 @@ static class Play
 
 	public static bool Shows(string text) => GUI.drawn.Any(d => d.text == text);
 
-	public static GameObject Find(string name) => GameObject.Find(name);
-
-	public static T Get<T>(string name) where T : Component => (T)Find(name).GetComponent(typeof(T));
+	public static T Get<T>(string name) where T : Component => (T)GameObject.Find(name).GetComponent(typeof(T));
 
 	// Puts the ball at x, y and runs a frame.
 	public static void Ball(float x, float y)
 	{
-		Find("Ball").transform.position = new Vector3(x, y, 0);
+		GameObject.Find("Ball").transform.position = new Vector3(x, y, 0);
 		Frames(1);
 	}
 }

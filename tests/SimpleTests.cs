@@ -27,20 +27,20 @@ public class SimpleTests
 	public void PaddlesMoveAndStayInTheField()
 	{
 		Play.Begin(1);
-		Play.Find("Ball").rigidbody.isKinematic = true;
+		GameObject.Find("Ball").rigidbody.isKinematic = true;
 		Play.Ball(2.9f, 0);
 		Input.held.Add("RIGHT");
 		Play.Frames(100);
-		Assert.Equal(2.3f, Play.Find("Player").transform.position.x);
-		Assert.Equal(2.3f, Play.Find("Enemy").transform.position.x);
+		Assert.Equal(2.3f, GameObject.Find("Player").transform.position.x);
+		Assert.Equal(2.3f, GameObject.Find("Enemy").transform.position.x);
 		Input.held.Clear();
 		Input.held.Add("LEFT");
 		Play.Ball(-2.9f, 0);
 		Play.Frames(10);
-		Assert.Equal(2.3f - 11 * 0.03f, Play.Find("Player").transform.position.x, 3);
+		Assert.Equal(2.3f - 11 * 0.03f, GameObject.Find("Player").transform.position.x, 3);
 		Play.Frames(200);
-		Assert.Equal(-2.3f, Play.Find("Player").transform.position.x);
-		Assert.Equal(-2.3f, Play.Find("Enemy").transform.position.x);
+		Assert.Equal(-2.3f, GameObject.Find("Player").transform.position.x);
+		Assert.Equal(-2.3f, GameObject.Find("Enemy").transform.position.x);
 	}
 
 	[Fact]
@@ -49,12 +49,12 @@ public class SimpleTests
 		Play.Begin(1);
 		Play.Ball(1, 3.7f);
 		Assert.Equal(1, Ball.playerScore);
-		Assert.Equal(3f, Play.Find("Ball").transform.position.y, 1);
+		Assert.Equal(3f, GameObject.Find("Ball").transform.position.y, 1);
 		Play.Ball(-3.1f, 0);
 		Assert.Equal(2, Ball.playerScore);
 		Play.Ball(1, -3.7f);
 		Assert.Equal(1, Ball.enemyScore);
-		Assert.Equal(-3f, Play.Find("Ball").transform.position.y, 1);
+		Assert.Equal(-3f, GameObject.Find("Ball").transform.position.y, 1);
 		Assert.Equal("2", Play.Get<GUIText>("Player score").text);
 		Assert.Equal("1", Play.Get<GUIText>("Enemy score").text);
 		Assert.Contains("sound Xpssound", Play.output.ToString());
@@ -65,7 +65,7 @@ public class SimpleTests
 	public void BallBouncesOffPaddlesAndWallsWithSounds()
 	{
 		Play.Begin(1);
-		Rigidbody ball = Play.Find("Ball").rigidbody;
+		Rigidbody ball = GameObject.Find("Ball").rigidbody;
 		ball.velocity = new Vector3(0, -10, 0);
 		Play.Ball(0, -2.9f);
 		Play.Frames(2);

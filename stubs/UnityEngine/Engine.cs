@@ -40,18 +40,19 @@ namespace UnityEngine
 			}
 		}
 
-		// One frame of 1/50 s.
+		// One frame of 1/50 s. A level loads only at its end, so the frame's behaviours stay the same.
 		public static void Frame()
 		{
 			Physics();
-			foreach (MonoBehaviour behaviour in Behaviours())
+			List<MonoBehaviour> behaviours = Behaviours();
+			foreach (MonoBehaviour behaviour in behaviours)
 			{
 				if (behaviour.enabled && started.Add(behaviour))
 				{
 					Call(behaviour, "Start");
 				}
 			}
-			foreach (MonoBehaviour behaviour in Behaviours())
+			foreach (MonoBehaviour behaviour in behaviours)
 			{
 				if (behaviour.enabled)
 				{
@@ -67,7 +68,7 @@ namespace UnityEngine
 				}
 			}
 			GUI.drawn.Clear();
-			foreach (MonoBehaviour behaviour in Behaviours())
+			foreach (MonoBehaviour behaviour in behaviours)
 			{
 				if (behaviour.enabled)
 				{
@@ -141,7 +142,7 @@ namespace UnityEngine
 		// through, and its scripts get OnCollisionEnter.
 		static void Physics()
 		{
-			foreach (GameObject body in objects.ToArray())
+			foreach (GameObject body in objects)
 			{
 				Rigidbody rigidbody = body.rigidbody;
 				if (rigidbody == null || rigidbody.isKinematic)
@@ -150,7 +151,7 @@ namespace UnityEngine
 				}
 				Vector3 from = body.transform.position;
 				body.transform.position = from + rigidbody.velocity * Time.deltaTime;
-				foreach (GameObject solid in objects.ToArray())
+				foreach (GameObject solid in objects)
 				{
 					BoxCollider box = (BoxCollider)solid.GetComponent(typeof(BoxCollider));
 					if (box == null || box.Holds(from) || !box.Holds(body.transform.position))
