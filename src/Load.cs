@@ -11,6 +11,7 @@ public class Load : MonoBehaviour
 	{
 		StreamReader reader = new System.IO.StreamReader(Boo.Lang.Runtime.RuntimeServices.op_Addition(Application.persistentDataPath, "/data.dt"));
 		r = (int)Convert.ToSingle(reader.ReadLine());
+		reader.Close();
 		MasterBall.@record = r;
 	}
 	

@@ -43,6 +43,7 @@ public class MasterTests
 		Assert.Equal("3", File.ReadAllText(Path.Combine(Play.folder, "data.dt")).Trim());
 		Play.Begin(2);
 		Assert.Equal(3, MasterBall.@record);
+		File.Open(Path.Combine(Play.folder, "data.dt"), FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
 		Play.Ball(0, -3.7f);
 		Play.Click("Best Score");
 		Assert.True(Play.Shows("Best score: 3"));
