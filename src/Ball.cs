@@ -144,8 +144,8 @@ public class Ball : MonoBehaviour
 		paddlePosition = enemy.transform.position;
 		paddlePosition.x = 0f;
 		enemy.transform.position = paddlePosition;
-		GUI.Box(new Rect((float)(Screen.width / 4 - 20), Screen.height / 3.55f, (float)(Screen.width / 2 + 40), Screen.height / 4.5f), status);
-		if (GUI.Button(new Rect((float)(Screen.width / 4), (float)(Screen.height / 2 - Screen.height / 19 - Screen.height / 19 - 20), (float)(Screen.width / 2), (float)(Screen.height / 19)), "Play again"))
+		GUI.Box(new Rect(Screen.width / 4 - 20, Screen.height / 3.55f, Screen.width / 2 + 40, Screen.height / 4.5f), status);
+		if (GUI.Button(new Rect(Screen.width / 4, Screen.height / 2 - Screen.height / 19 - Screen.height / 19 - 20, Screen.width / 2, Screen.height / 19), "Play again"))
 		{
 			audio.PlayOneShot(clickaudio, PMB.PMBSlider);
 			Xps = 0;
@@ -162,7 +162,7 @@ public class Ball : MonoBehaviour
 			transform.position = position;
 			rigidbody.AddForce(UnityEngine.Random.Range(-0.8f, 0.8f), UnityEngine.Random.Range(0f, 1f), 0f);
 		}
-		if (!GUI.Button(new Rect((float)(Screen.width / 4), (float)(Screen.height / 2 - Screen.height / 19 - 10), (float)(Screen.width / 2), (float)(Screen.height / 19)), "Main Menu"))
+		if (!GUI.Button(new Rect(Screen.width / 4, Screen.height / 2 - Screen.height / 19 - 10, Screen.width / 2, Screen.height / 19), "Main Menu"))
 		{
 			return;
 		}

@@ -36,28 +36,28 @@ public class Buttons : MonoBehaviour
 		GUI.skin = guiskin;
 		GUI.skin.button.fontSize = Screen.height / 30;
 		GUI.skin.box.fontSize = Screen.height / 30;
-		GUI.skin.horizontalSlider.fixedHeight = (float)(Screen.height / 30);
-		GUI.skin.horizontalSliderThumb.fixedHeight = (float)(Screen.height / 30);
-		GUI.skin.horizontalSliderThumb.fixedWidth = (float)(Screen.height / 30);
+		GUI.skin.horizontalSlider.fixedHeight = Screen.height / 30;
+		GUI.skin.horizontalSliderThumb.fixedHeight = Screen.height / 30;
+		GUI.skin.horizontalSliderThumb.fixedWidth = Screen.height / 30;
 		if (window == 0)
 		{
-			GUI.Box(new Rect((float)(Screen.width / 4 - 20), Screen.height / 3.55f, (float)(Screen.width / 2 + 40), Screen.height / 2.8f), "Main Menu");
-			if (GUI.Button(new Rect((float)(Screen.width / 4), (float)(Screen.height / 2 - Screen.height / 19 - Screen.height / 19 - 20), (float)(Screen.width / 2), (float)(Screen.height / 19)), "Play"))
+			GUI.Box(new Rect(Screen.width / 4 - 20, Screen.height / 3.55f, Screen.width / 2 + 40, Screen.height / 2.8f), "Main Menu");
+			if (GUI.Button(new Rect(Screen.width / 4, Screen.height / 2 - Screen.height / 19 - Screen.height / 19 - 20, Screen.width / 2, Screen.height / 19), "Play"))
 			{
 				audio.PlayOneShot(clickaudio, slider);
 				window = 3;
 			}
-			if (GUI.Button(new Rect((float)(Screen.width / 4), (float)(Screen.height / 2 - Screen.height / 19 - 10), (float)(Screen.width / 2), (float)(Screen.height / 19)), "Options"))
+			if (GUI.Button(new Rect(Screen.width / 4, Screen.height / 2 - Screen.height / 19 - 10, Screen.width / 2, Screen.height / 19), "Options"))
 			{
 				audio.PlayOneShot(clickaudio, slider);
 				window = 1;
 			}
-			if (GUI.Button(new Rect((float)(Screen.width / 4), (float)(Screen.height / 2), (float)(Screen.width / 2), (float)(Screen.height / 19)), "Other Games"))
+			if (GUI.Button(new Rect(Screen.width / 4, Screen.height / 2, Screen.width / 2, Screen.height / 19), "Other Games"))
 			{
 				audio.PlayOneShot(clickaudio, slider);
 				Application.OpenURL("https://play.google.com/store/apps/developer?id=Melrator+Privinix");
 			}
-			if (GUI.Button(new Rect((float)(Screen.width / 4), (float)(Screen.height / 2 + Screen.height / 19 + 10), (float)(Screen.width / 2), (float)(Screen.height / 19)), "Quit"))
+			if (GUI.Button(new Rect(Screen.width / 4, Screen.height / 2 + Screen.height / 19 + 10, Screen.width / 2, Screen.height / 19), "Quit"))
 			{
 				audio.PlayOneShot(clickaudio, slider);
 				Application.Quit();
@@ -65,11 +65,11 @@ public class Buttons : MonoBehaviour
 		}
 		if (window == 1)
 		{
-			GUI.Box(new Rect((float)(Screen.width / 4 - 20), Screen.height / 3.55f, (float)(Screen.width / 2 + 40), Screen.height / 2.8f), "Volume");
-			slider = GUI.HorizontalSlider(new Rect((float)(Screen.width / 4), Screen.height / 2.5f, (float)(Screen.width / 2), 20f), slider, 0f, 1f);
+			GUI.Box(new Rect(Screen.width / 4 - 20, Screen.height / 3.55f, Screen.width / 2 + 40, Screen.height / 2.8f), "Volume");
+			slider = GUI.HorizontalSlider(new Rect(Screen.width / 4, Screen.height / 2.5f, Screen.width / 2, 20f), slider, 0f, 1f);
 			PMB.PMBSlider = slider;
 			MasterPMB.PMBSlider = slider;
-			if (GUI.Button(new Rect((float)(Screen.width / 4), (float)(Screen.height / 2 + Screen.height / 19 + 10), (float)(Screen.width / 2), (float)(Screen.height / 19)), "Back"))
+			if (GUI.Button(new Rect(Screen.width / 4, Screen.height / 2 + Screen.height / 19 + 10, Screen.width / 2, Screen.height / 19), "Back"))
 			{
 				audio.PlayOneShot(clickaudio, slider);
 				window = 0;
@@ -77,14 +77,14 @@ public class Buttons : MonoBehaviour
 		}
 		if (window == 2)
 		{
-			GUI.Box(new Rect((float)(Screen.width / 4 - 20), Screen.height / 3.55f, (float)(Screen.width / 2 + 40), Screen.height / 2.8f), "More Games Soon!");
-			if (GUI.Button(new Rect((float)(Screen.width / 4), Screen.height / 2.8f, (float)(Screen.width / 2), Screen.height / 5.9f), "Space Junk Escape"))
+			GUI.Box(new Rect(Screen.width / 4 - 20, Screen.height / 3.55f, Screen.width / 2 + 40, Screen.height / 2.8f), "More Games Soon!");
+			if (GUI.Button(new Rect(Screen.width / 4, Screen.height / 2.8f, Screen.width / 2, Screen.height / 5.9f), "Space Junk Escape"))
 			{
 				audio.PlayOneShot(clickaudio, slider);
 				Application.OpenURL("https://play.google.com/store/apps/details?id=com.MelratorPrivinix.SpaceJunkEscape");
 			}
-			GUI.DrawTexture(new Rect((float)(Screen.width / 4), (float)(Screen.height / 3), (float)(Screen.width / 2), Screen.height / 4.5f), Texture111, ScaleMode.StretchToFill, true, 0f);
-			if (GUI.Button(new Rect((float)(Screen.width / 4), (float)(Screen.height / 2 + Screen.height / 19 + 10), (float)(Screen.width / 2), (float)(Screen.height / 19)), "Back"))
+			GUI.DrawTexture(new Rect(Screen.width / 4, Screen.height / 3, Screen.width / 2, Screen.height / 4.5f), Texture111, ScaleMode.StretchToFill, true, 0f);
+			if (GUI.Button(new Rect(Screen.width / 4, Screen.height / 2 + Screen.height / 19 + 10, Screen.width / 2, Screen.height / 19), "Back"))
 			{
 				audio.PlayOneShot(clickaudio, slider);
 				window = 0;
@@ -94,20 +94,20 @@ public class Buttons : MonoBehaviour
 		{
 			return;
 		}
-		GUI.Box(new Rect((float)(Screen.width / 4 - 20), Screen.height / 3.55f, (float)(Screen.width / 2 + 40), Screen.height / 3.45f), "Choose a Game");
-		if (GUI.Button(new Rect((float)(Screen.width / 4), (float)(Screen.height / 2 - Screen.height / 19 - Screen.height / 19 - 20), (float)(Screen.width / 2), (float)(Screen.height / 19)), "Simple"))
+		GUI.Box(new Rect(Screen.width / 4 - 20, Screen.height / 3.55f, Screen.width / 2 + 40, Screen.height / 3.45f), "Choose a Game");
+		if (GUI.Button(new Rect(Screen.width / 4, Screen.height / 2 - Screen.height / 19 - Screen.height / 19 - 20, Screen.width / 2, Screen.height / 19), "Simple"))
 		{
 			audio.PlayOneShot(clickaudio, slider);
 			LN = 1;
 			StartCoroutine_Auto(Switcher());
 		}
-		if (GUI.Button(new Rect((float)(Screen.width / 4), (float)(Screen.height / 2 - Screen.height / 19 - 10), (float)(Screen.width / 2), (float)(Screen.height / 19)), "Master"))
+		if (GUI.Button(new Rect(Screen.width / 4, Screen.height / 2 - Screen.height / 19 - 10, Screen.width / 2, Screen.height / 19), "Master"))
 		{
 			audio.PlayOneShot(clickaudio, slider);
 			LN = 2;
 			StartCoroutine_Auto(Switcher());
 		}
-		if (!GUI.Button(new Rect((float)(Screen.width / 4), (float)(Screen.height / 2), (float)(Screen.width / 2), (float)(Screen.height / 19)), "Back"))
+		if (!GUI.Button(new Rect(Screen.width / 4, Screen.height / 2, Screen.width / 2, Screen.height / 19), "Back"))
 		{
 			return;
 		}

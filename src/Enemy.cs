@@ -16,11 +16,11 @@ public class Enemy : MonoBehaviour
 	{
 		if (!(Ball.transform.position.x <= transform.position.x))
 		{
-			transform.Translate(new Vector3((float)speed, 0f, 0f) * Time.deltaTime);
+			transform.Translate(new Vector3(speed, 0f, 0f) * Time.deltaTime);
 		}
 		if (!(Ball.transform.position.x >= transform.position.x))
 		{
-			transform.Translate(new Vector3((float)(-speed), 0f, 0f) * Time.deltaTime);
+			transform.Translate(new Vector3(-speed, 0f, 0f) * Time.deltaTime);
 		}
 		Vector3 position;
 		if (!(transform.position.x <= 2.3f))

@@ -36,6 +36,6 @@ public class FadeIN : MonoBehaviour
 		Color color = GUI.color;
 		color.a = alfa;
 		GUI.color = color;
-		GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), Tex, ScaleMode.StretchToFill, true, 0f);
+		GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), Tex, ScaleMode.StretchToFill, true, 0f);
 	}
 }
